@@ -44,8 +44,10 @@ public class Tests
 
         body.velocity = new Vector3(1, 1, 1);
         for (int step = 1; step <= 101; step++)
+        {
             script.RequestDecision();
-        Assert.Equal(2, script.CompletedEpisodes);
+            Assert.Equal(step < 101 ? 1 : 2, script.CompletedEpisodes);
+        }
         Assert.Equal(new Vector3(20, 10, 0), agent.transform.position);
         Assert.Equal(Vector3.zero, body.velocity);
     }
