@@ -8,7 +8,7 @@ public class bulletControl : MonoBehaviour
     {
         // Pushes once on spawn along the facing direction; with a multiplier of zero the
         // projectile gets no push.
-        GetComponent<Rigidbody>().AddForce(transform.forward * 1f * bulletForceMultiplier);
+        GetComponent<Rigidbody>().AddForce(transform.forward * bulletForceMultiplier);
     }
 
     // Update is called once per frame
